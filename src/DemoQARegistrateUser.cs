@@ -1,3 +1,4 @@
+using System;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Support.UI;
@@ -15,12 +16,14 @@ namespace HelloSelenium
         [SetUp]
         public void TestInitialize()
         {
-            driver = new ChromeDriver();
+            var options = new ChromeOptions();
+            options.AddArguments((Environment.GetEnvironmentVariable("CHROME_ARGUMENTS") ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries));
+            driver = new ChromeDriver(options);
         }
         [Test]
         public void RegitrateUserWithFullData()
         {
-            driver.Navigate().GoToUrl("http://demoqa.com/");
+            driver.Navigate().GoToUrl(Environment.GetEnvironmentVariable("DEMOQA_URL") ?? "http://demoqa.com/");
             driver.Manage().Window.Maximize();
             var practiseForm = driver.FindElement(By.XPath("//*[@id='menu-item-374']/a"));
             practiseForm.Click();
@@ -65,7 +68,7 @@ namespace HelloSelenium
             uploadButton.Click();
             // The file path is typed into whichever element has focus after the click, so the
             // upload input must still hold focus here.
-            driver.SwitchTo().ActiveElement().SendKeys(@"C:\Users\Tester\Desktop\Seminar\Pics\enviroment.jpg");
+            driver.SwitchTo().ActiveElement().SendKeys(Environment.GetEnvironmentVariable("PROFILE_PICTURE") ?? @"C:\Users\Tester\Desktop\Seminar\Pics\enviroment.jpg");
             var adressInput = driver.FindElement(By.Id("description"));
             adressInput.SendKeys("Web Testing");
             var pass = driver.FindElement(By.Id("password_2"));
