@@ -79,9 +79,9 @@ namespace HelloSelenium
             var submit = driver.FindElement(By.XPath("//*[@id='pie_register']/li[14]/div/input"));
             submit.Click();
 
-            // This runs right after the submit click with no wait, so the thank-you text must
-            // already be on the page.
-            var final = driver.FindElement(By.XPath("//*[@id='post-49']/div/p"));
+            // The result page may take a moment to load after the submit click, so the thank-you
+            // text is waited for.
+            var final = new WebDriverWait(driver, TimeSpan.FromSeconds(10)).Until(d => d.FindElement(By.XPath("//*[@id='post-49']/div/p")));
             Assert.AreEqual("Thank you for your registration", final.Text);
 
         }
