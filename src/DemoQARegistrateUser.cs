@@ -25,8 +25,8 @@ namespace HelloSelenium
         {
             driver.Navigate().GoToUrl(Environment.GetEnvironmentVariable("DEMOQA_URL") ?? "http://demoqa.com/");
             driver.Manage().Window.Maximize();
-            var practiseForm = driver.FindElement(By.XPath("//*[@id='menu-item-374']/a"));
-            practiseForm.Click();
+            var registrationLink = driver.FindElement(By.XPath("//*[@id='menu-item-374']/a"));
+            registrationLink.Click();
             var firstName = driver.FindElement(By.Id("name_3_firstname"));
             firstName.SendKeys("John");
             var lastName = driver.FindElement(By.Id("name_3_lastname"));
