@@ -69,8 +69,8 @@ namespace HelloSelenium
             // The file path is typed into whichever element has focus after the click, so the
             // upload input must still hold focus here.
             driver.SwitchTo().ActiveElement().SendKeys(Environment.GetEnvironmentVariable("PROFILE_PICTURE") ?? @"C:\Users\Tester\Desktop\Seminar\Pics\enviroment.jpg");
-            var adressInput = driver.FindElement(By.Id("description"));
-            adressInput.SendKeys("Web Testing");
+            var description = driver.FindElement(By.Id("description"));
+            description.SendKeys("Web Testing");
             var pass = driver.FindElement(By.Id("password_2"));
             pass.SendKeys("12345678");
             // The confirmation must match the password above or the form is not submitted.
