@@ -54,10 +54,10 @@ namespace HelloSelenium
             var birthdayDaySelect = new SelectElement(birthdayDay);
             birthdayDaySelect.SelectByText("3");
             var birthdayYear = driver.FindElement(By.Id("yy_date_8"));
-            var birthdayBirthSelect = new SelectElement(birthdayYear);
+            var birthdayYearSelect = new SelectElement(birthdayYear);
             // The year list is matched by option value, while month and day are matched by visible
             // text.
-            birthdayBirthSelect.SelectByValue("2000");
+            birthdayYearSelect.SelectByValue("2000");
             var mobilePhone = driver.FindElement(By.Id("phone_9"));
             mobilePhone.SendKeys("8888888888");
             var username = driver.FindElement(By.Id("username"));
